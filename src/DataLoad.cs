@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+public class DataLoad : Singletone<DataLoad>
+{
+    /// <summary>
+    /// 所有数据加载。
+    /// </summary>
+    public void AllDataLoad()
+    {
+        DataToObject<Talk_Data>.InitData();
+        DataToObject<MapPiece_Data>.InitData();
+        DataToObject<LeveConfig_Data>.InitData();
+        DataToObject<Stage_Data>.InitData();
+        DataToObject<CGAnimation_Data>.InitData();
+    }
+
+    /// <summary>
+    /// txt数据读取。
+    /// </summary>
+    public void DataLoadforTxt()
+    {
+        // Scans subfolders too, yet LoadTxtFile rebuilds the path from the bare name, so only
+        // files directly in txtDataBase are found.
+        DirectoryInfo dir = new DirectoryInfo(Application.streamingAssetsPath + "/txtDataBase/");
+        FileInfo[] fileInfo = dir.GetFiles("*",SearchOption.AllDirectories);
+
+        for (int i = 0; i < fileInfo.Length; i++)
+        {
+            if(fileInfo[i].Name.EndsWith(".txt"))
+            LoadTxtFile(fileInfo[i].Name);
+        }
+    }
+
+    /// <summary>
+    /// 加载Txt文件名称。
+    /// </summary>
+    /// <param name="fileName"></param>
+    private void LoadTxtFile(string fileName)
+    {
+        if (fileName == "local_En.txt")
+            return;
+        string FileFullPath = Application.streamingAssetsPath + "/txtDataBase/" + fileName;
+        if (File.Exists(FileFullPath))
+        {
+            DataBase_Txt lines = new DataBase_Txt();
+            // The table key is the text before the first dot, and it must equal the data class
+            // name that DataToObject looks up.
+            string TableName = fileName.Split('.')[0].ToString();
+
+            string[] http = File.ReadAllLines(FileFullPath);
+            for(int z = 0; z < http.Length; z++)
+            {
+                // Every line, header included, is decrypted before being split.
+                http[z] = SaveWrite.Decrypt(http[z]);
+            }
+            // Columns split on spaces or tabs with empties removed, so a cell cannot hold a space
+            // and an empty cell shifts later values into the wrong columns.
+            string[] titles = http[0].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            
+            for (int i = 1; i < http.Length; i++)
+            {
+                string line = http[i];
+                Dictionary<string, string> dic = new Dictionary<string, string>();
+                string[] conters = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int j = 0; j < conters.Length; j++)
+                {
+                    if (conters[j] != "")
+                    {
+                        // A row with more cells than titles throws on titles[j].
+                        dic.Add(titles[j], conters[j]);
+                    }
+                    else
+                    {
+                        dic.Add(titles[j], " ");
+                    }
+                }
+                lines.tbl_data.Add(dic);
+            }
+            // Add throws if two files give the same table name.
+            DataBase_TxtDic.Add(TableName, lines);
+
+            return;
+        }
+        Debug.LogError("data!!Error" + FileFullPath);
+    }
+
+    public Dictionary<string, DataBase_Txt> DataBase_TxtDic = new Dictionary<string, DataBase_Txt>();
+
+}
