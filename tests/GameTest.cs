@@ -17,6 +17,16 @@ public abstract class GameTest
 {
     protected GameTest()
     {
+        NewScene();
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+    }
+
+    /// <summary>
+    /// Empties the scene and drops every manager, as a new start of the game finds them; the
+    /// save folder stays.
+    /// </summary>
+    protected static void NewScene()
+    {
         foreach (GameObject root in GameObject.Roots.ToArray())
         {
             UnityEngine.Object.Destroy(root);
@@ -41,7 +51,6 @@ public abstract class GameTest
         SteamUserStats.StoreStats();
         Screen.SetResolution(1920, 1080, true);
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
     }
 
     /// <summary>
@@ -64,9 +73,23 @@ public abstract class GameTest
         }
     }
 
+    /// <summary>
+    /// The object at a path from a scene root, such as "UIRoot/PageLevel/BattlePageView", or null.
+    /// </summary>
     protected static GameObject Find(string path)
     {
-        return GameObject.Roots.Find(root => root.name == "UIRoot").transform.Find(path)?.gameObject;
+        string[] names = path.Split('/', 2);
+        return GameObject.Roots.Find(root => root.name == names[0])?.transform.Find(names[1])?.gameObject;
+    }
+
+    protected static bool Shown(string path)
+    {
+        return Find(path)?.activeInHierarchy == true;
+    }
+
+    protected static float Alpha(string path)
+    {
+        return Find(path).GetComponent<UnityEngine.UI.Image>().color.a;
     }
 
     protected static string TextAt(string path)
