@@ -144,9 +144,9 @@ public class GameOption
     {
         var t_Resolutions = Screen.resolutions;
 
-        // Walks from the largest listed mode down; index 0 is never checked, so the smallest mode
-        // is skipped. Refresh-rate duplicates collapse by name.
-        for (int i = t_Resolutions.Length - 1; i > 0; i--)
+        // Walks from the largest listed mode down to the smallest. Refresh-rate duplicates collapse
+        // by name.
+        for (int i = t_Resolutions.Length - 1; i >= 0; i--)
         {
             if ((t_Resolutions[i].width == 2560 && t_Resolutions[i].height == 1440)
                 || (t_Resolutions[i].width == 1920 && t_Resolutions[i].height == 1080)
