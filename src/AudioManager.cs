@@ -211,10 +211,9 @@ public class AudioManager : Singletone<AudioManager>
     {
         if (SoundSourceList.Count > 0)
         {
-            for (int i = 0; i < SoundSourceList.Count; i++)
+            // Walks backwards, so RemoveAt shifts only entries already checked.
+            for (int i = SoundSourceList.Count - 1; i >= 0; i--)
             {
-                // RemoveAt shifts the next entry into index i, and the loop then advances past it,
-                // so a finished source can wait one more frame before removal.
                 if (!SoundSourceList[i].isPlaying)
                 {
                     GameObject.Destroy(SoundSourceList[i]);
