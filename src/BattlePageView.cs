@@ -31,8 +31,8 @@ public class BattlePageView : PageViewBase
     public override void OpenPage()
     {
         base.OpenPage();
-        // The panel is hidden on every open, but ISshow is not reset, so the first press after a
-        // reopen while the flag was true only clears it.
+        // The panel is hidden on every open and its flag cleared, so the first press shows it.
+        ISshow = false;
         BGTrans.gameObject.SetActive(false);
         // Show and hide buttons both call the same toggle; AddEvent replaces listeners, so
         // reopening does not stack them.

@@ -100,6 +100,16 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
+    public void TheFirstShowPressAfterAReopenShowsTheGoldPanel()
+    {
+        StartGame();
+        Run("click " + Battle + "RightTran/Button", "click " + Battle + "RePlayBtn");
+        Assert.False(Shown(Battle + "BG"));
+        Run("click " + Battle + "RightTran/Button");
+        Assert.True(Shown(Battle + "BG"));
+    }
+
+    [Fact]
     public void StepsOver999KeepTheLastTextAndFragments13And14AreSkipped()
     {
         StartGame();
