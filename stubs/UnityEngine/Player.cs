@@ -101,7 +101,13 @@ namespace UnityEngine
                     Frame();
                     break;
                 case "wait":
-                    for (int frames = (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / FrameTime); frames > 0; frames--)
+                    float seconds;
+                    if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                    {
+                        Console.WriteLine("wait takes seconds, e.g. wait 0.5");
+                        break;
+                    }
+                    for (int frames = (int)Math.Round(seconds / FrameTime); frames > 0; frames--)
                     {
                         Frame();
                     }
