@@ -165,7 +165,7 @@ namespace UnityEngine
 
         internal void Sync()
         {
-            bool live = gameObject.activeInHierarchy && gameObject.components.Contains(this);
+            bool live = gameObject.activeInHierarchy;
             if (live && !awoken)
             {
                 awoken = true;
@@ -186,7 +186,7 @@ namespace UnityEngine
                 isEnabled = false;
                 Call("OnDisable");
             }
-            if (awoken && Live.Remove(this))
+            if (Live.Remove(this))
             {
                 Call("OnDestroy");
             }
