@@ -9,6 +9,7 @@
 // several paths. Lines starting with # are comments.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,27 +21,38 @@ namespace UnityEngine
     {
         private string folder;
 
+        private readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+
         public static AssetBundle LoadFromFile(string path)
         {
             return Directory.Exists(path) ? new AssetBundle { folder = path, name = Path.GetFileName(path) } : null;
         }
 
         /// <summary>
-        /// Loads "name.wav" as an AudioClip or "name.prefab" as a GameObject; a missing asset gives
-        /// null.
+        /// Loads "name.wav" as an AudioClip or "name.prefab" as a GameObject, once, and then gives
+        /// the same asset; a missing asset gives null.
         /// </summary>
         public T LoadAsset<T>(string name) where T : Object
         {
             string file = Path.Combine(folder, name + (typeof(T) == typeof(AudioClip) ? ".wav" : ".prefab"));
-            if (!File.Exists(file))
+            Object asset;
+            if (!assets.TryGetValue(file, out asset))
             {
-                return null;
+                if (!File.Exists(file))
+                {
+                    asset = null;
+                }
+                else if (typeof(T) == typeof(AudioClip))
+                {
+                    asset = new AudioClip(file);
+                }
+                else
+                {
+                    asset = new GameObject(Path.GetFileName(name), false) { PrefabLines = File.ReadAllLines(file) };
+                }
+                assets[file] = asset;
             }
-            if (typeof(T) == typeof(AudioClip))
-            {
-                return (T)(Object)new AudioClip(file);
-            }
-            return (T)(Object)new GameObject(Path.GetFileName(name), false) { PrefabLines = File.ReadAllLines(file) };
+            return (T)asset;
         }
     }
 
