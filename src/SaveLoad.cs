@@ -69,9 +69,9 @@ public class SaveLoad : Singletone<SaveLoad>
         {
             SaveObject obj = new SaveObject();
             obj.Init();
-            // The new save is added only in memory; no file is written here, and Add throws if
-            // that SaveID is already present.
-            SaveObjectDic.Add(obj.SaveID, obj);
+            // The new save is kept only in memory; no file is written here, and it replaces any
+            // save of that SaveID left from an earlier entry.
+            SaveObjectDic[obj.SaveID] = obj;
         }
     }
 

@@ -75,6 +75,8 @@ public class SaveTests : GameTest
         saveLoad.EnterGameHandleSave();
         Assert.Equal((1, 0, 0), (saveLoad.SaveObjectDic[1].SaveID, saveLoad.SaveObjectDic[1].PassStageID, saveLoad.SaveObjectDic[1].GoldList.Count));
         Assert.False(saveLoad.IsHaveData("SaveData/Save.sav"));
+        saveLoad.EnterGameHandleSave();
+        Assert.Equal(1, saveLoad.SaveObjectDic[1].SaveID);
 
         WriteSave(JsonMapper.ToJson(new SaveObject { SaveID = 1, PassStageID = 2, RePlayCount = 5 }));
         Assert.True(saveLoad.IsHaveData("SaveData/Save.sav"));
