@@ -66,8 +66,7 @@ public class Talk_Data:DataBase
         RightAnimationID = Convert.ToInt32(data["RightAnimationID"]);
         MiddleRoleID = Convert.ToInt32(data["MiddleRoleID"]);
         MiddleAnimationID = Convert.ToInt32(data["MiddleAnimationID"]);
-        // String columns are kept as written; an empty text cell is never produced because the
-        // loader drops empty tokens.
+        // String columns are kept as written; an empty cell of a tab-separated row reads as " ".
         CGID = data["CGID"];
         CGAnimatinID = data["CGAnimatinID"];
         Sound = data["Sound"];

@@ -56,15 +56,16 @@ public class DataLoad : Singletone<DataLoad>
                 // Every line, header included, is decrypted before being split.
                 http[z] = SaveWrite.Decrypt(http[z]);
             }
-            // Columns split on spaces or tabs with empties removed, so a cell cannot hold a space
-            // and an empty cell shifts later values into the wrong columns.
+            // Titles split on spaces or tabs with empties removed. A row with a tab splits on tabs
+            // alone, so a cell may hold a space and an empty cell keeps its column; a row without
+            // one splits on spaces.
             string[] titles = http[0].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             
             for (int i = 1; i < http.Length; i++)
             {
                 string line = http[i];
                 Dictionary<string, string> dic = new Dictionary<string, string>();
-                string[] conters = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] conters = line.Contains('\t') ? line.Split('\t') : line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int j = 0; j < conters.Length; j++)
                 {
                     if (conters[j] != "")

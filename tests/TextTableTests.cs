@@ -30,14 +30,20 @@ public class TextTableTests : GameTest
     [Fact]
     public void CellsSplitOnTabsAndSpacesAndOnlyEncryptedTxtTablesLoad()
     {
-        WriteTable("MapPiece_Data", "ID\tLevelID LandPiece\tPositionX PositionY", "1 2\t3  4\t5", "2 2 6 7 8", "3 9 1 1 1");
+        WriteTable("MapPiece_Data", "ID\tLevelID LandPiece\tPositionX PositionY", "1\t2\t3\t4\t5", "2  2 6 7 8", "3 9 1 1 1");
+        WriteTable("Stage_Data",
+            "ID TalkEventID TalkEventID2 HideLevel SpecialLevel MapType StageStepCount StepAchivementName PassAchivementName",
+            "8\t0\t0\t0\t0\t1\t9\t\tACH 10");
         File.WriteAllText(Application.streamingAssetsPath + "/txtDataBase/local_En.txt", "ID Text\n");
         File.WriteAllText(Application.streamingAssetsPath + "/txtDataBase/notes.md", "not a table");
 
         Singletone<DataLoad>.Instance.DataLoadforTxt();
         DataToObject<MapPiece_Data>.InitData();
+        DataToObject<Stage_Data>.InitData();
 
-        Assert.Single(Singletone<DataLoad>.Instance.DataBase_TxtDic);
+        Assert.Equal(2, Singletone<DataLoad>.Instance.DataBase_TxtDic.Count);
+        Stage_Data stage = DataToObject<Stage_Data>.GetDataForID(8);
+        Assert.Equal((9, " ", "ACH 10"), (stage.StageStepCount, stage.StepAchivementName, stage.PassAchivementName));
         MapPiece_Data first = DataToObject<MapPiece_Data>.GetDataForID(1);
         Assert.Equal(new[] { 2, 3, 4, 5 }, new[] { first.LevelID, first.LandPiece, first.PositionX, first.PositionY });
         Assert.Equal(2, DataToObject<MapPiece_Data>.GetDataListForMatch(p => p.LevelID == 2).Count);
