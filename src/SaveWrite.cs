@@ -140,7 +140,14 @@ public class SaveWrite : Singletone<SaveWrite>
 
         SO.SaveID = 1;
 
-        SO.GoldList = Singletone<LevelManager>.Instance.GoldCount;
+        // Merged as Save does: IDs already saved stay, and the save keeps its own list.
+        foreach (int GoldID in Singletone<LevelManager>.Instance.GoldCount)
+        {
+            if (!SO.GoldList.Contains(GoldID))
+            {
+                SO.GoldList.Add(GoldID);
+            }
+        }
 
         SO.SaveDate = DateTime.Now.Hour;
 

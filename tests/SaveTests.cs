@@ -54,16 +54,18 @@ public class SaveTests : GameTest
     }
 
     [Fact]
-    public void SaveGoldWritesTheGoldListAsItStands()
+    public void SaveGoldMergesTheGoldListIntoTheSave()
     {
         WriteSave("{\"SaveID\":1,\"PassStageID\":2,\"GoldList\":[1,2]}");
         StartGame();
         Singletone<LevelManager>.Instance.GoldCount.Remove(1);
         Singletone<LevelManager>.Instance.GoldCount.Add(7);
         Singletone<SaveWrite>.Instance.SaveGold();
+        Singletone<LevelManager>.Instance.GoldCount.Add(8);
+        Assert.Equal(new[] { 1, 2, 7 }, Singletone<SaveLoad>.Instance.SaveObjectDic[1].GoldList);
 
         SaveObject saved = ReadBack();
-        Assert.Equal(new[] { 2, 7 }, saved.GoldList);
+        Assert.Equal(new[] { 1, 2, 7 }, saved.GoldList);
         Assert.Equal(2, saved.PassStageID);
     }
 
