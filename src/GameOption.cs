@@ -80,6 +80,11 @@ public class GameOption
         LanguageCount = PlayerPrefs.GetInt("LanguageCount", LanguageCount);
         CheckLanguageSettingUI();
         ResulutionCount = PlayerPrefs.GetInt("ResulutionCount", ResulutionCount);
+        // An index saved on a display with more modes falls back to the first entry.
+        if (ResulutionCount >= ResolutionList.Count)
+        {
+            ResulutionCount = 0;
+        }
         CheckResolutionSettingUI();
         // With no stored value this reads 0, which means fullscreen.
         IsWindow = PlayerPrefs.GetInt("IsWindow");

@@ -52,6 +52,12 @@ public class OptionTests : GameTest
         Options.LeftResolution();
         Options.LeftResolution();
         Assert.Equal((SelectState.Left, "1920X1080"), (Options.CurrentOption.ResulutionSelectState, Options.Resolution()));
+
+        PlayerPrefs.SetInt("ResulutionCount", 3);
+        NewScene();
+        StartGame();
+        Options.RightResolution();
+        Assert.Equal("1600X900", Options.Resolution());
     }
 
     [Fact]
