@@ -102,9 +102,9 @@ public class AudioManager : Singletone<AudioManager>
 
             if (m_SpeakAudioClip != null)
             {
-                // A same-named clip does not restart playback, even when isloop differs from
-                // before.
-                if (Speak_AudioSource.clip == null || (Speak_AudioSource.clip != null && Speak_AudioSource.clip.name != m_SpeakAudioClip.name))
+                // A same-named clip that is still playing does not restart, even when isloop
+                // differs from before.
+                if (!Speak_AudioSource.isPlaying || Speak_AudioSource.clip == null || (Speak_AudioSource.clip != null && Speak_AudioSource.clip.name != m_SpeakAudioClip.name))
                 {
                     Speak_AudioSource.loop = isloop;
                     Speak_AudioSource.clip = m_SpeakAudioClip;

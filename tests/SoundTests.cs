@@ -51,24 +51,25 @@ public class SoundTests : GameTest
     }
 
     [Fact]
-    public void TheSameMusicOrSpeechNameDoesNotRestart()
+    public void TheSameMusicNameDoesNotRestartAndTheSameSpeechOnlyOnceItHasStopped()
     {
         StartGame();
         Audio.PlayBGM("BGM_title");
         Audio.PlaySpeak("talk1", false);
         Playing("BGM_title").Stop();
-        Playing("talk1").Stop();
         Audio.PlayBGM("BGM_title");
         Audio.PlaySpeak("talk1", true);
         Assert.Null(Playing("BGM_title"));
+        Assert.False(Playing("talk1").loop);
+        Audio.InterruptSpeakSound();
         Assert.Null(Playing("talk1"));
+        Audio.PlaySpeak("talk1", false);
+        Assert.NotNull(Playing("talk1"));
 
         Audio.PlayBGM("BGM_Stage13");
         Audio.PlaySpeak("talk2", false);
         Assert.NotNull(Playing("BGM_Stage13"));
         Assert.NotNull(Playing("talk2"));
-        Audio.InterruptSpeakSound();
-        Assert.Null(Playing("talk2"));
     }
 
     [Fact]
