@@ -160,8 +160,8 @@ public class AudioManager : Singletone<AudioManager>
     /// </summary>
     public void InterruptCGSound()
     {
-        // Ambience is stopped only while the voice source is still playing.
-        if (CG_AudioSource.isPlaying)
+        // Ambience is stopped too, also when it still plays after the voice has ended.
+        if (CG_AudioSource.isPlaying || CG_AudioEASource.isPlaying)
         {
             CG_AudioSource.Stop();
             CG_AudioSource.clip = null;

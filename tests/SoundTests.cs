@@ -80,6 +80,10 @@ public class SoundTests : GameTest
         Audio.PlayCGSound(cg.CGName, cg.CG_Sound_CY, false, true);
         Assert.NotNull(Playing("cg1_voice_cy"));
         Assert.True(Playing("cg1_voice_cy_EA").loop);
+        Run("wait 1.2");
+        Assert.Null(Playing("cg1_voice_cy"));
+        Audio.InterruptCGSound();
+        Assert.Null(Playing("cg1_voice_cy_EA"));
 
         Audio.PlayCGSound(cg.CGName, cg.CG_Sound_YT, false, true);
         Assert.NotNull(Playing("cg1_voice_yt"));
