@@ -36,6 +36,9 @@ public class LocalizationManager
 
     public void Init()
     {
+        // A reload starts from empty tables, so a key loaded before is not added twice.
+        LocaliztionDic_CN.Clear();
+        LocaliztionDic_EN.Clear();
         LoadText("local_Cn", LocaliztionDic_CN);
         LoadText("local_En", LocaliztionDic_EN);
     }
@@ -57,9 +60,9 @@ public class LocalizationManager
 
             string[] t_indexOfKey = fieldInfo[i].Split(new char[2] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
             int key = System.Convert.ToInt32(t_indexOfKey[0]);
-            // English keeps the whole line minus the key digits, so words with spaces survive;
+            // English keeps the whole line minus the leading key, so words with spaces survive;
             // tabs become spaces. Chinese keeps only the first word after the key.
-            string value = fieldInfo[i].Replace(key.ToString(),"").Replace("\t", " ");
+            string value = fieldInfo[i].Remove(fieldInfo[i].IndexOf(key.ToString()), key.ToString().Length).Replace("\t", " ");
             if (t_indexOfKey.Length > 1)
             {
                 if (Name == "local_En")
