@@ -66,11 +66,11 @@ public class DataLoad : Singletone<DataLoad>
                 string line = http[i];
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 string[] conters = line.Contains('\t') ? line.Split('\t') : line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                for (int j = 0; j < conters.Length; j++)
+                // Cells past the last title are left out.
+                for (int j = 0; j < conters.Length && j < titles.Length; j++)
                 {
                     if (conters[j] != "")
                     {
-                        // A row with more cells than titles throws on titles[j].
                         dic.Add(titles[j], conters[j]);
                     }
                     else
