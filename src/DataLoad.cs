@@ -48,30 +48,30 @@ public class DataLoad : Singletone<DataLoad>
             DataBase_Txt lines = new DataBase_Txt();
             // The table key is the text before the first dot, and it must equal the data class
             // name that DataToObject looks up.
-            string TableName = fileName.Split('.')[0].ToString();
+            string TableName = fileName.Split('.')[0];
 
-            string[] http = File.ReadAllLines(FileFullPath);
-            for(int z = 0; z < http.Length; z++)
+            string[] fileLines = File.ReadAllLines(FileFullPath);
+            for(int z = 0; z < fileLines.Length; z++)
             {
                 // Every line, header included, is decrypted before being split.
-                http[z] = SaveWrite.Decrypt(http[z]);
+                fileLines[z] = SaveWrite.Decrypt(fileLines[z]);
             }
             // Titles split on spaces or tabs with empties removed. A row with a tab splits on tabs
             // alone, so a cell may hold a space and an empty cell keeps its column; a row without
             // one splits on spaces.
-            string[] titles = http[0].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] titles = fileLines[0].Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             
-            for (int i = 1; i < http.Length; i++)
+            for (int i = 1; i < fileLines.Length; i++)
             {
-                string line = http[i];
+                string line = fileLines[i];
                 Dictionary<string, string> dic = new Dictionary<string, string>();
-                string[] conters = line.Contains('\t') ? line.Split('\t') : line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] cells = line.Contains('\t') ? line.Split('\t') : line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 // Cells past the last title are left out.
-                for (int j = 0; j < conters.Length && j < titles.Length; j++)
+                for (int j = 0; j < cells.Length && j < titles.Length; j++)
                 {
-                    if (conters[j] != "")
+                    if (cells[j] != "")
                     {
-                        dic.Add(titles[j], conters[j]);
+                        dic.Add(titles[j], cells[j]);
                     }
                     else
                     {

@@ -50,20 +50,20 @@ public class LocalizationManager
     /// <param name="_localiztionDic"></param>
     private void LoadText(string Name, Dictionary<int, string> _localiztionDic)
     {
-        var fieldInfo = File.ReadAllLines(Application.streamingAssetsPath + "/txtDataBase" + "/" + Name + ".txt");
+        var fileLines = File.ReadAllLines(Application.streamingAssetsPath + "/txtDataBase" + "/" + Name + ".txt");
 
         //这里避开了第一行是注释 选择下标1开始
-        for (int i = 1; i < fieldInfo.Length; i++)
+        for (int i = 1; i < fileLines.Length; i++)
         {
             // Each line after the first is a Base64 DES string in the format Decrypt reads.
-            fieldInfo[i] = SaveWrite.Decrypt(fieldInfo[i]);
+            fileLines[i] = SaveWrite.Decrypt(fileLines[i]);
 
-            string[] t_indexOfKey = fieldInfo[i].Split(new char[2] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
-            int key = System.Convert.ToInt32(t_indexOfKey[0]);
+            string[] t_cells = fileLines[i].Split(new char[2] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
+            int key = System.Convert.ToInt32(t_cells[0]);
             // English keeps the whole line minus the leading key, so words with spaces survive;
             // tabs become spaces. Chinese keeps only the first word after the key.
-            string value = fieldInfo[i].Remove(fieldInfo[i].IndexOf(key.ToString()), key.ToString().Length).Replace("\t", " ");
-            if (t_indexOfKey.Length > 1)
+            string value = fileLines[i].Remove(fileLines[i].IndexOf(key.ToString()), key.ToString().Length).Replace("\t", " ");
+            if (t_cells.Length > 1)
             {
                 if (Name == "local_En")
                 {
@@ -72,7 +72,7 @@ public class LocalizationManager
                 }
                 else
                 {
-                    _localiztionDic.Add(key, t_indexOfKey[1]);
+                    _localiztionDic.Add(key, t_cells[1]);
                 }
             }
         }
