@@ -24,7 +24,7 @@ public class FightDSButton : DSBaseButton
     {
         // Resets Speed and charge so a reused button starts empty at the default rate.
         Speed = 3;
-        startTime = 0;
+        charge = 0;
         LCdSonClick.RemoveAllListeners();
         LCdSonClick.AddListener(call);
         CurrentPVB = pageViewBase;
@@ -56,7 +56,7 @@ public class FightDSButton : DSBaseButton
         }
         // At Speed 3, four quick presses give 1.2, which passes 1 and fires if little has drained
         // between presses.
-        startTime += 0.1f * Speed;
+        charge += 0.1f * Speed;
     }
     /// <summary>
     /// 抬起
@@ -75,7 +75,7 @@ public class FightDSButton : DSBaseButton
     {
         base.OnPointerExit(eventData);
     }
-    float startTime;
+    float charge;
 
     protected override void OnEnable()
     {
@@ -91,21 +91,21 @@ public class FightDSButton : DSBaseButton
     {
         // The firing check runs before the drain, so a value just over 1 fires this frame and is
         // reset to 0.
-        if (startTime > 1)
+        if (charge > 1)
         {
             LCdSonClick.Invoke();
-            startTime = 0;
+            charge = 0;
             Singletone<AudioManager>.Instance.PlaySound(AudioType.PowerFull);
         }
-        if (startTime > 0)
+        if (charge > 0)
         {
-            startTime -= Time.deltaTime;
+            charge -= Time.deltaTime;
         }
         if (ButtonImage != null)
         {
             // The fill shows the charge directly; fillAmount is clamped to 0..1, so a value above
             // 1 shows as full for that frame.
-            ButtonImage.fillAmount = startTime;
+            ButtonImage.fillAmount = charge;
         }
     }
 }

@@ -25,7 +25,7 @@ public class LangClickDSButton : DSBaseButton
         // At Speed 1, a hold must last just over one second to fire.
         Speed = 1;
         StartClick = false;
-        startTime = 0;
+        charge = 0;
         LCdSonClick.RemoveAllListeners();
         LCdSonClick.AddListener(call);
         CurrentPVB = pageViewBase;
@@ -33,7 +33,7 @@ public class LangClickDSButton : DSBaseButton
 
     private Image ButtonImage;
     private bool StartClick;
-    float startTime;
+    float charge;
     protected override void Awake()
     {
         base.Awake();
@@ -98,26 +98,26 @@ public class LangClickDSButton : DSBaseButton
     {
         if (StartClick)
         {
-            startTime += Time.deltaTime * Speed;
+            charge += Time.deltaTime * Speed;
             // Firing clears both charge and hold state, so a held pointer must be pressed again to
             // fire a second time.
-            if (startTime > 1)
+            if (charge > 1)
             {
                 LCdSonClick.Invoke();
-                startTime = 0;
+                charge = 0;
                 StartClick = false;
                 Singletone<AudioManager>.Instance.PlaySound(AudioType.PowerFull);
             }
         }
-        else if(startTime>0)
+        else if(charge>0)
         {
             // The charge can drop a little below zero on the last frame, which the fill shows as
             // empty.
-            startTime = startTime - Time.deltaTime;
+            charge = charge - Time.deltaTime;
         }
         if (ButtonImage!=null)
         {
-            ButtonImage.fillAmount = startTime;
+            ButtonImage.fillAmount = charge;
         }
     }
 }
