@@ -14,7 +14,7 @@ public class StartGameButton : DSBaseButton
     public DSStartClick dSonClick { get; set; }
     public Image SelectImage;
     public Image ClickImage;
-    private Image this_Image;
+    private Image StaticImage;
     private StartGameButton()
     {
         dSonClick = new DSStartClick();
@@ -56,10 +56,10 @@ public class StartGameButton : DSBaseButton
 
         // StaticImage has no null guard in later handlers, so a button without this child throws
         // on hover, press, exit or disable.
-        var StaticImage = gameObject.transform.Find("StaticImage");
-        if (StaticImage != null)
+        var StaticImageTra = gameObject.transform.Find("StaticImage");
+        if (StaticImageTra != null)
         {
-            this_Image = StaticImage.GetComponent<Image>();
+            StaticImage = StaticImageTra.GetComponent<Image>();
         }
     }
     /// <summary>
@@ -85,7 +85,7 @@ public class StartGameButton : DSBaseButton
             SelectImage.gameObject.SetActive(true);
             // The static image is hidden only when a SelectImage child exists, so both show as one
             // swap.
-            this_Image.gameObject.SetActive(false);
+            StaticImage.gameObject.SetActive(false);
         }
         Singletone<AudioManager>.Instance.PlaySound(AudioType.HoverButton);
     }
@@ -98,7 +98,7 @@ public class StartGameButton : DSBaseButton
         if (SelectImage != null)
         {
             SelectImage.gameObject.SetActive(true);
-            this_Image.gameObject.SetActive(false);
+            StaticImage.gameObject.SetActive(false);
         }
     }
     /// <summary>
@@ -117,7 +117,7 @@ public class StartGameButton : DSBaseButton
         }
         // The static image comes back on exit even when SelectImage is missing, unlike the hover
         // path.
-        this_Image.gameObject.SetActive(true);
+        StaticImage.gameObject.SetActive(true);
     }
     /// <summary>
     /// 抬起
@@ -141,7 +141,7 @@ public class StartGameButton : DSBaseButton
         }
         // Pressing hides the static image whatever the overlays are, so only ClickImage shows
         // while held.
-        this_Image.gameObject.SetActive(false);
+        StaticImage.gameObject.SetActive(false);
     }
     protected override void OnDisable()
     {
@@ -152,7 +152,7 @@ public class StartGameButton : DSBaseButton
         }
         // Restores the idle image so the button does not come back blank after being hidden
         // mid-hover.
-        this_Image.gameObject.SetActive(true);
+        StaticImage.gameObject.SetActive(true);
     }
 }
 public class DSStartClick : Button.ButtonClickedEvent
