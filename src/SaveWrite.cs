@@ -17,19 +17,19 @@ public class SaveWrite : Singletone<SaveWrite>
     /// </summary>
     public void Save()
     {
-        string NsaveDataPtahs = Application.persistentDataPath + "/" + "SaveData";
+        string saveDataPath = Application.persistentDataPath + "/" + "SaveData";
 
-        if (Directory.Exists(NsaveDataPtahs))
+        if (Directory.Exists(saveDataPath))
         {
             Console.WriteLine("此文件夹已经存在，无需创建！");
         }
         else
         {
-            Directory.CreateDirectory(NsaveDataPtahs);
-            Console.WriteLine(NsaveDataPtahs + " 创建成功!");
+            Directory.CreateDirectory(saveDataPath);
+            Console.WriteLine(saveDataPath + " 创建成功!");
         }
 
-        FileInfo fi = new FileInfo(NsaveDataPtahs + "/" + "Save.sav");
+        FileInfo fi = new FileInfo(saveDataPath + "/" + "Save.sav");
 
         // Throws if SaveLoad has not put an entry under key 1 before saving.
         SaveObject SO = Singletone<SaveLoad>.Instance.SaveObjectDic[1];
@@ -97,8 +97,7 @@ public class SaveWrite : Singletone<SaveWrite>
         // GoldCount.
         for (int i = 0; i < Singletone<LevelManager>.Instance.GoldCount.Count; i++)
         {
-            int GoldID = 0;
-            GoldID = Singletone<LevelManager>.Instance.GoldCount[i];
+            int GoldID = Singletone<LevelManager>.Instance.GoldCount[i];
 
             if (!SO.GoldList.Contains(GoldID))
             {
@@ -122,19 +121,19 @@ public class SaveWrite : Singletone<SaveWrite>
     /// </summary>
     public void SaveGold()
     {
-        string NsaveDataPtahs = Application.persistentDataPath + "/" + "SaveData";
+        string saveDataPath = Application.persistentDataPath + "/" + "SaveData";
 
-        if (Directory.Exists(NsaveDataPtahs))
+        if (Directory.Exists(saveDataPath))
         {
             Console.WriteLine("此文件夹已经存在，无需创建！");
         }
         else
         {
-            Directory.CreateDirectory(NsaveDataPtahs);
-            Console.WriteLine(NsaveDataPtahs + " 创建成功!");
+            Directory.CreateDirectory(saveDataPath);
+            Console.WriteLine(saveDataPath + " 创建成功!");
         }
 
-        FileInfo fi = new FileInfo(NsaveDataPtahs + "/" + "Save.sav");
+        FileInfo fi = new FileInfo(saveDataPath + "/" + "Save.sav");
 
         SaveObject SO = Singletone<SaveLoad>.Instance.SaveObjectDic[1];
 
