@@ -30,16 +30,16 @@ public class SaveLoad : Singletone<SaveLoad>
         {
             var Path = Application.persistentDataPath + "/SaveData" + "/" + fileInfo[i].Name;
             if (System.IO.Path.GetExtension(Path) == ".sav")
-                LoadTxtFile(Path);
+                LoadSaveFile(Path);
         }
     }
 
 
     /// <summary>
-    /// 加载Txt文件名称。
+    /// 加载存档文件。
     /// </summary>
     /// <param name="fileNamePath"></param>
-    private void LoadTxtFile(string fileNamePath)
+    private void LoadSaveFile(string fileNamePath)
     {
         FileInfo _file = new FileInfo(fileNamePath);
         FileStream read = _file.OpenRead();
