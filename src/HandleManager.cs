@@ -62,17 +62,17 @@ public class HandleManager : Singletone<HandleManager>
                     {
                         if (GameButton[i] is AddFightDSButton)
                         {
-                            (GameButton[i] as AddFightDSButton).OnPointerDown(null);
+                            GameButton[i].OnPointerDown(null);
                         }
 
                         if (GameButton[i] is LangClickDSButton)
                         {
-                            (GameButton[i] as LangClickDSButton).OnPointerDown(null);
+                            GameButton[i].OnPointerDown(null);
                         }
 
                         if (GameButton[i] is FightDSButton)
                         {
-                            (GameButton[i] as FightDSButton).OnPointerDown(null);
+                            GameButton[i].OnPointerDown(null);
                         }
                     }
                 }
@@ -81,7 +81,7 @@ public class HandleManager : Singletone<HandleManager>
                     // Only language buttons get a release, pairing with their press.
                     if (GameButton[i] is LangClickDSButton && GameButton[i].IsActivityPage())
                     {
-                        (GameButton[i] as LangClickDSButton).OnPointerUp(null);
+                        GameButton[i].OnPointerUp(null);
                     }
                 }
             }
