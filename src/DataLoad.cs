@@ -45,7 +45,7 @@ public class DataLoad : Singletone<DataLoad>
         string FileFullPath = Application.streamingAssetsPath + "/txtDataBase/" + fileName;
         if (File.Exists(FileFullPath))
         {
-            DataBase_Txt lines = new DataBase_Txt();
+            DataBase_Txt table = new DataBase_Txt();
             // The table key is the text before the first dot, and it must equal the data class
             // name that DataToObject looks up.
             string TableName = fileName.Split('.')[0];
@@ -78,10 +78,10 @@ public class DataLoad : Singletone<DataLoad>
                         dic.Add(titles[j], " ");
                     }
                 }
-                lines.tbl_data.Add(dic);
+                table.tbl_data.Add(dic);
             }
             // Add throws if two files give the same table name.
-            DataBase_TxtDic.Add(TableName, lines);
+            DataBase_TxtDic.Add(TableName, table);
 
             return;
         }
